@@ -13,7 +13,7 @@ namespace GatewayNICShare {
         public NetworkConnectionCollection() {
             // Creating the COM class by CLSID throws when it is not registered, so the constructor
             // fails rather than yielding an empty list.
-            NetSharingManager sharingManager = (NetSharingManager)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("5C63C1AD-3956-4FF8-8486-40034758315B")));
+            NetSharingManager sharingManager = new NetSharingManager();
             // No filtering by status or media type, so disconnected and disabled adapters are
             // included too.
             foreach (INetConnection connection in sharingManager.EnumEveryConnection) {

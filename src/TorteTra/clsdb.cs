@@ -185,8 +185,8 @@ namespace TorteTra
             {
                 dbOpen();
                 objCmd = new FbCommand(strQry, objCon);
-                // The command is disposed in finally while the reader is still open. The reader
-                // goes on working because it is bound to the connection.
+                // The command is not disposed, as that would close the reader; closing the reader
+                // closes the connection.
                 objRdr = objCmd.ExecuteReader(CommandBehavior.CloseConnection);
                 return objRdr;
             }
@@ -197,7 +197,6 @@ namespace TorteTra
             }
             finally
             {
-                objCmd.Dispose();
                 objCmd = null;
             }
         }
