@@ -40,7 +40,8 @@ namespace GatewayNICShare {
             NetworkInterface nic = NetworkInterface.GetAllNetworkInterfaces().First(n => n.Name == name);
             IPInterfaceProperties properties = nic.GetIPProperties();
             UnicastIPAddressInformation ipv4 = properties.UnicastAddresses.FirstOrDefault(a => a.Address.AddressFamily == AddressFamily.InterNetwork);
-            NWCardDetails details = new NWCardDetails(nic.Name, nic.Description, properties.GetIPv4Properties().Index.ToString(), ipv4 == null ? "" : ipv4.Address.ToString(), nic.GetPhysicalAddress().ToString(), properties.GetIPv4Properties().IsDhcpEnabled);
+            IPv4InterfaceProperties ipv4Properties = properties.GetIPv4Properties();
+            NWCardDetails details = new NWCardDetails(nic.Name, nic.Description, ipv4Properties.Index.ToString(), ipv4 == null ? "" : ipv4.Address.ToString(), nic.GetPhysicalAddress().ToString(), ipv4Properties.IsDhcpEnabled);
             return string.Format("{0}, index {1}\nIP {2}, MAC {3}, DHCP {4}", details.NICDescription, details.NICIndex, details.IPAddress, details.MACAddress, details.isDHCPenabled ? "on" : "off");
         }
 
