@@ -9,8 +9,8 @@ namespace TorteTra
 {
     /// <summary>
     /// Wraps the gateway's Firebird database. Each public method opens its own connection through
-    /// dbOpen and, apart from the two reader methods, closes it again in finally, so one instance
-    /// should not be shared across threads.
+    /// dbOpen and closes it again in finally, unless one of the two reader methods returns a reader,
+    /// so one instance should not be shared across threads.
     /// </summary>
     public class clsDB
     {
@@ -197,6 +197,12 @@ namespace TorteTra
             }
             finally
             {
+                // Without a reader nothing else closes the connection.
+                if (objRdr == null)
+                {
+                    objCmd.Dispose();
+                    dbClose();
+                }
                 objCmd = null;
             }
         }
@@ -412,6 +418,11 @@ namespace TorteTra
             }
             finally
             {
+                if (objReader == null)
+                {
+                    objCommand.Dispose();
+                    dbClose();
+                }
                 objCommand = null;
 
             }
