@@ -247,14 +247,14 @@ namespace TorteTra
         public DataSet FillDataSet(String strQry)
         {
             DataSet dsFill = new DataSet();
-            FbDataAdapter onjAdapter = null;
+            FbDataAdapter objAdapter = null;
             FbCommand objCommand = null;
             try
             {
                 dbOpen();
                 objCommand = new FbCommand(strQry, objCon);
-                onjAdapter = new FbDataAdapter(objCommand);
-                onjAdapter.Fill(dsFill);
+                objAdapter = new FbDataAdapter(objCommand);
+                objAdapter.Fill(dsFill);
                 return (dsFill);
             }
             catch (FormatException ex)
@@ -317,7 +317,7 @@ namespace TorteTra
         /// </summary>
         public DataTable SearchStoredProcedureDataTable(string strStoredProcedureName, DataTable dtDataTable)
         {
-            DataTable objDataset = new DataTable();
+            DataTable objDataTable = new DataTable();
             FbCommand objCommand = new FbCommand();
             int intI = 0;
 
@@ -335,8 +335,8 @@ namespace TorteTra
                     objCommand.Parameters.AddWithValue(Convert.ToString(dtDataTable.Rows[intI][0]), dtDataTable.Rows[intI][1]);
                 }
                 objAdapter = new FbDataAdapter(objCommand);
-                objAdapter.Fill(objDataset);
-                return (objDataset);
+                objAdapter.Fill(objDataTable);
+                return (objDataTable);
             }
             catch (FormatException ex)
             {
@@ -528,7 +528,7 @@ namespace TorteTra
         public DataSet FillDataSetTrans(String strQry)
         {
             DataSet dsFill = new DataSet();
-            FbDataAdapter onjAdapter = null;
+            FbDataAdapter objAdapter = null;
             FbTransaction objTransaction = null;
             FbCommand cmd = null;
             try
@@ -538,8 +538,8 @@ namespace TorteTra
                 // runs as one snapshot.
                 objTransaction = objCon.BeginTransaction();
                 cmd = new FbCommand(strQry, objCon, objTransaction);
-                onjAdapter = new FbDataAdapter(cmd);
-                onjAdapter.Fill(dsFill);
+                objAdapter = new FbDataAdapter(cmd);
+                objAdapter.Fill(dsFill);
                 objTransaction.Commit();
                 return (dsFill);
             }
