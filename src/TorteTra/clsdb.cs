@@ -49,11 +49,9 @@ namespace TorteTra
             // separator.
             Database_path = gateway_admin_reg_key.GetValue("InstallPath").ToString();
 
-            string strConnectionString;
             // Pooling is on, so Close returns the connection to a pool of at least 3 and at most
             // 100 rather than ending it. A pooled connection is dropped after 3600 seconds.
-            strConnectionString = ("User=SYSDBA;Password=YOUR_DB_PASSWORD;" + "Database=" + Database_path + "CWGWDB.GDB" + ";" + "DataSource=localhost;Port=" + fb_port + ";Dialect=3;" + "Charset=NONE;Role=;Connection lifetime=3600;Pooling=true;MinPoolSize=3;" + "MaxPoolSize=100;Packet Size=8192;ServerType=0");
-            return strConnectionString;
+            return ("User=SYSDBA;Password=YOUR_DB_PASSWORD;" + "Database=" + Database_path + "CWGWDB.GDB" + ";" + "DataSource=localhost;Port=" + fb_port + ";Dialect=3;" + "Charset=NONE;Role=;Connection lifetime=3600;Pooling=true;MinPoolSize=3;" + "MaxPoolSize=100;Packet Size=8192;ServerType=0");
         }
         /// <summary>
         /// Returns false instead of throwing when the registry read or the connect fails. Callers
