@@ -433,8 +433,8 @@ namespace TorteTra
         /// <param name="dtDataTable">Here need to pass DataTable of parameter names and values</param>
         public int ExecuteStoredProcedure(string strStoredProcedureName, DataTable dtDataTable)
         {
-            // This command is replaced on line 395 before it is used, so only the second instance
-            // is disposed.
+            // This command is replaced in the try block before it is used, so only the second
+            // instance is disposed.
             FbCommand objCommand = new FbCommand();
             int intI = 0;
             int? intRow = null;
