@@ -85,8 +85,8 @@ namespace GatewayNICShare {
             private IEnumerator iEnBase;
             private IEnumerable iEnLocal;
 
-            public ConnectionEnumerator(NetworkConnectionCollection conMappings) {
-                iEnLocal = conMappings;
+            public ConnectionEnumerator(NetworkConnectionCollection conCollection) {
+                iEnLocal = conCollection;
                 // Going through IEnumerable reaches the base CollectionBase enumerator; calling
                 // GetEnumerator on the collection directly would recurse into this constructor.
                 iEnBase = iEnLocal.GetEnumerator();
